@@ -1,0 +1,1 @@
+using System.Collections; using System.Collections.Generic; using UnityEngine; public class ItemInfo : MonoBehaviour { public Type[] type; public bool ischeck; public bool islast; void Start () { } void Update () { } }

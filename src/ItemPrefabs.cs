@@ -1,0 +1,1 @@
+using System.Collections; using System.Collections.Generic; using UnityEngine; public class ItemPrefabs : MonoBehaviour { public static ItemPrefabs Instant; public GameObject[] ItemPrefab; void Awake () { Instant = gameObject.GetComponent<ItemPrefabs> (); } void Start () { } void Update () { } }
