@@ -6,11 +6,7 @@ namespace FlurrySDK
     {
         public enum LogLevel
         {
-            VERBOSE,
-            DEBUG,
-            INFO,
-            WARN,
-            ERROR
+            VERBOSE
         }
 
         static bool logging;

@@ -73,9 +73,10 @@ namespace UnityEngine
             return value is Object && map.TryGetValue(value, out object mapped) ? mapped : value;
         }
 
+        // Removes the object at the end of the frame.
         public static void Destroy(Object obj)
         {
-            Player.doomed.Add(obj);
+            Player.doomed.Add((GameObject)obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
