@@ -55,6 +55,7 @@ public class Game_Manager : MonoBehaviour {
 
         ld.level_init();
 
+        GameSpeedCount();
         BuildLevel();
 
         PlayUIControl.Instant.LevelTextUpdate();
@@ -75,7 +76,6 @@ public class Game_Manager : MonoBehaviour {
         // With none, 0/0 is NaN and no threshold passes.
         TotalScore = true_num;
         StarCount();
-        GameSpeedCount();
     }
 
     void GameSpeedCount()

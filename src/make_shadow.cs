@@ -1,1 +1,1 @@
-using System.Collections; using System.Collections.Generic; using UnityEngine; public class make_shadow : MonoBehaviour { void Start () { Instantiate (this, transform.position, Quaternion.identity); } void Update () { } }
+using System.Collections; using System.Collections.Generic; using UnityEngine; public class make_shadow : MonoBehaviour { void Start () { Instantiate (this, transform.position, Quaternion.identity).enabled = false; } void Update () { } }

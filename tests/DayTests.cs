@@ -12,6 +12,8 @@ public class DayTests
         Player.Frame();
         Game_Manager gm = Play.GM;
         Assert.InRange(gm.total_num, 16, 18);
+        // The day's time comes from the day's speed, 0.85 on Day 1.
+        Assert.Equal(gm.total_num * 3 / 0.85f / 1.15f, gm.GameTime);
         Assert.Equal(gm.total_num * 3, Play.Belt().Count);
         Assert.Equal("Fruits", Play.Text("ShoppingListText1"));
         Assert.Equal("Fruits", Play.Text("BuyListText", "BuyList1"));

@@ -132,4 +132,17 @@ public class MenuTests
         Assert.NotNull(Play.Obj("GameManager"));
         Assert.Null(Play.Obj("Transition"));
     }
+
+    [Fact]
+    public void MakeShadowCopiesItsObjectOnceAtItsPosition()
+    {
+        Play.Open();
+        GameObject crate = new GameObject("Crate", typeof(make_shadow));
+        crate.transform.position = new Vector3(2, 1, 0);
+        // A copy that copied itself again would keep the frame from ever ending.
+        Assert.True(System.Threading.Tasks.Task.Run(() => Program.Wait(0.1f)).Wait(5000));
+        GameObject copy = Play.Obj("Crate(Clone)");
+        Assert.Equal(new Vector3(2, 1, 0), copy.transform.position);
+        Assert.Equal(2, Player.Roots().FindAll(o => o.name.StartsWith("Crate")).Count);
+    }
 }
