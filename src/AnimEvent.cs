@@ -35,13 +35,13 @@ public class AnimEvent : MonoBehaviour {
 
     public void GameOverSound()
     {
-        Game_Manager VALRABEX = GameObject.Find("GameManager").GetComponent<Game_Manager>();
+        Game_Manager GM = GameObject.Find("GameManager").GetComponent<Game_Manager>();
         SoundManager SM = GameObject.Find("SoundManager").GetComponent<SoundManager>();
         // Plays sound 4 when at least one star was earned, otherwise 5; nothing plays without a
         // Game_Manager.
-        if(VALRABEX!=null)
+        if(GM!=null)
         {
-            if(VALRABEX.StarNum!=0)
+            if(GM.StarNum!=0)
             {
                 if(SM!=null)
                     SM.SoundPlay(4);
@@ -60,22 +60,22 @@ public class AnimEvent : MonoBehaviour {
     /// </summary>
     public void StarFXShow1()
     {
-        Game_Manager VALRABEX = GameObject.Find("GameManager").GetComponent<Game_Manager>();
-        if (VALRABEX != null && VALRABEX.StarNum>=1)
+        Game_Manager GM = GameObject.Find("GameManager").GetComponent<Game_Manager>();
+        if (GM != null && GM.StarNum>=1)
             StarFX[0].GetComponent<ParticleSystem>().Play();
     }
 
     public void StarFXShow2()
     {
-        Game_Manager VALRABEX = GameObject.Find("GameManager").GetComponent<Game_Manager>();
-        if (VALRABEX != null && VALRABEX.StarNum >= 2)
+        Game_Manager GM = GameObject.Find("GameManager").GetComponent<Game_Manager>();
+        if (GM != null && GM.StarNum >= 2)
             StarFX[1].GetComponent<ParticleSystem>().Play();
     }
 
     public void StarFXShow3()
     {
-        Game_Manager VALRABEX = GameObject.Find("GameManager").GetComponent<Game_Manager>();
-        if (VALRABEX != null && VALRABEX.StarNum >= 3)
+        Game_Manager GM = GameObject.Find("GameManager").GetComponent<Game_Manager>();
+        if (GM != null && GM.StarNum >= 3)
             StarFX[2].GetComponent<ParticleSystem>().Play();
     }
 }

@@ -5,16 +5,16 @@ public class gouwuche_chushihua : MonoBehaviour {
     public float gamespeed;
     public bool ismove;
     public float x;
-    Game_Manager VALRABEX;
+    Game_Manager GM;
     // Use this for initialization
     void Start () {
-        VALRABEX = GameObject.Find("GameManager").GetComponent<Game_Manager>();
+        GM = GameObject.Find("GameManager").GetComponent<Game_Manager>();
         ismove = true;
     }
 	
 	// Update is called once per frame
 	void Update () {
-		if(ismove&&VALRABEX.gamestate==GameState.Pause)
+		if(ismove&&GM.gamestate==GameState.Pause)
 		    move_initial();
     }
 
