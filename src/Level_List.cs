@@ -38,7 +38,7 @@ public class Level_List : MonoBehaviour {
         }
         // One PlayerPrefs key per child of List_Parent, including the last entry, so the key
         // indices line up with LevelTransform.
-        InitializationLevelKey(LevelTransform.ToArray().Length);
+        InitializationLevelKey(LevelTransform.Count);
     }
 
     // Use this for initialization
@@ -55,7 +55,7 @@ public class Level_List : MonoBehaviour {
 
     public int GetListLength()
     {
-        return LevelTransform.ToArray().Length;
+        return LevelTransform.Count;
     }
 
     private void GridInitialize(Transform form)
@@ -91,7 +91,7 @@ public class Level_List : MonoBehaviour {
         // BestLevel defaults to 1, so on a fresh install only index 0 unlocks; entries at or above
         // the stored value stay locked.
         int level = MainManager.LoadBestLevel();
-        for (int i = 0; i < LevelTransform.ToArray().Length; i++)
+        for (int i = 0; i < LevelTransform.Count; i++)
         {
             // The cached Image and Text fields are overwritten for each entry, so LevelLock and
             // LevelUnLock must follow GridInitialize for the same entry.
@@ -121,7 +121,7 @@ public class Level_List : MonoBehaviour {
     {
         // The last grid entry is never a playable day; it shows "Coming Soon" and gets no LevelID,
         // so tapping it does nothing.
-        if(level< LevelTransform.ToArray().Length - 1)
+        if(level< LevelTransform.Count - 1)
         {
             Unlock_sp.enabled = false;
             Level_Star[0].enabled = true;
@@ -133,7 +133,7 @@ public class Level_List : MonoBehaviour {
             // LevelID is one-based, so zero is kept to mean an entry that can't be played.
             LevelTransform[level].gameObject.GetComponent<LevelChoiceBtn>().LevelID = level + 1;
         }
-        else if(level >= LevelTransform.ToArray().Length - 1)
+        else if(level >= LevelTransform.Count - 1)
         {
             Unlock_sp.enabled = false;
             Level_Star[0].enabled = false;

@@ -198,17 +198,17 @@ public class PlayUIControl : MonoBehaviour
         // A row turns green once collected reaches needed. A needed count of 0 is green from the
         // start (0 >= 0).
         if (a >= aa)
-            BuyListObj[0].gameObject.GetComponent<Image>().color = new Color(0,0.53f,0.03f, 0.4f);
+            BuyListObj[0].GetComponent<Image>().color = new Color(0,0.53f,0.03f, 0.4f);
         else
-            BuyListObj[0].gameObject.GetComponent<Image>().color = new Color(0,0, 0, 0.4f);
+            BuyListObj[0].GetComponent<Image>().color = new Color(0,0, 0, 0.4f);
         if (b >= bb)
-            BuyListObj[1].gameObject.GetComponent<Image>().color = new Color(0,0.53f,0.03f, 0.4f);
+            BuyListObj[1].GetComponent<Image>().color = new Color(0,0.53f,0.03f, 0.4f);
         else
-            BuyListObj[1].gameObject.GetComponent<Image>().color = new Color(0,0, 0, 0.4f);
+            BuyListObj[1].GetComponent<Image>().color = new Color(0,0, 0, 0.4f);
         if (c >= cc)
-            BuyListObj[2].gameObject.GetComponent<Image>().color = new Color(0,0.53f,0.03f, 0.4f);
+            BuyListObj[2].GetComponent<Image>().color = new Color(0,0.53f,0.03f, 0.4f);
         else
-            BuyListObj[2].gameObject.GetComponent<Image>().color = new Color(0,0, 0, 0.4f);
+            BuyListObj[2].GetComponent<Image>().color = new Color(0,0, 0, 0.4f);
 
     }
     public void EndPanelShow(int level,int star,string Tips)// 結束關卡 顯示星星

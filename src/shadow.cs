@@ -13,7 +13,7 @@ public class shadow : MonoBehaviour
     {
         // The shadow is hidden once the parent drops below y -0.7, otherwise it is black at 0.28
         // alpha.
-        if (transform.parent.gameObject.transform.position.y < -0.7f)
+        if (transform.parent.position.y < -0.7f)
          {
             GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
         }
@@ -27,6 +27,6 @@ public class shadow : MonoBehaviour
     private void shadowmove()
     {
         // E.g. parent at (2, 1) puts the shadow at (2.098, 1.05). y is capped at 100, and z is -1.
-        transform.position = new Vector3(transform.parent.gameObject.transform.position.x*1.03f+0.038f, Mathf.Min(100f,(transform.parent.gameObject.transform.position.y*1.05f)), -1);
+        transform.position = new Vector3(transform.parent.position.x*1.03f+0.038f, Mathf.Min(100f,(transform.parent.position.y*1.05f)), -1);
     }
 }

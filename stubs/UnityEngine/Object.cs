@@ -105,11 +105,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
