@@ -187,7 +187,7 @@ public class MainUIControl : MonoBehaviour {
     /// <summary>
     /// Only sets the visuals; the flags and PlayerPrefs are left unchanged.
     /// </summary>
-    public void DefaultStitch(bool effect,bool music,bool vibrate)
+    public void DefaultSwitch(bool effect,bool music,bool vibrate)
     {
         if (effect == true)
         {
